@@ -663,6 +663,7 @@ public class FPSInputController : MonoBehaviour
         //----------------------------------
         touchShoot.Draw();
         touchZoom.Draw();
+        setRidarPoints();
     }
 
 }
