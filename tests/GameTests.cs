@@ -20,7 +20,8 @@ public class GameTests
         Pause_Scene.isPause = false;
         FPSInputController.isShootBtnPress = false;
         FPSInputController.isZoomBtnPress = false;
-        PlayerPrefs.path = Path.GetTempFileName();
+        PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "GameTests.PlayerPrefs.txt");
+        File.Delete(PlayerPrefs.path);
         Console.SetError(log);
     }
 
