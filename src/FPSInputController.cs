@@ -242,8 +242,7 @@ public class FPSInputController : MonoBehaviour
                     // 20 px move at 60 fps gives 20 × 0.0167 ≈ 0.33.
                     float x = touch.deltaPosition.x * Time.deltaTime;
                     float y = touch.deltaPosition.y * Time.deltaTime;
-                    Vector3 deltaPosition = new Vector3(x, y, 0);
-                    FPSmotor.Aim(new Vector2(deltaPosition.x, deltaPosition.y));
+                    FPSmotor.Aim(new Vector2(x, y));
                     FPSmotor.Jump(Input.GetButton("Jump"));
                 }
 
