@@ -315,11 +315,11 @@ public class FPSInputController : MonoBehaviour
     {
         // An empty enemyName splits into one empty entry, so every marker is drawn. Matches are
         // exact strings, so "10" does not hide marker "1".
-        string[] stringArray = AS_BulletHiter.enemyName.Split(',');
+        string[] enemyNames = AS_BulletHiter.enemyName.Split(',');
         ArrayList list = new ArrayList();
-        for (int i = 0; i < stringArray.Length; i++)
+        for (int i = 0; i < enemyNames.Length; i++)
         {
-            list.Add(stringArray[i]);
+            list.Add(enemyNames[i]);
         }
         
             if (Menu_GUI.LevelNo == 1)
