@@ -154,12 +154,12 @@ public class FPSInputController : MonoBehaviour
         while (true)
         {
             yield return new WaitForSeconds(healtTime);
-            if (health_bar.getCurrentValue() >= 200)
+            if (health_bar.getCurrentValue() >= health_bar.maxValue)
             {
                 // Scene index 8 is loaded on a full bar. The win path uses index 9.
                 Application.LoadLevel(8);
             }
-            else if (health_bar.getCurrentValue() < 200 && !Pause_Scene.isPause)
+            else if (health_bar.getCurrentValue() < health_bar.maxValue && !Pause_Scene.isPause)
             {
                 health_bar.IncrimentBar(incrementTime);
             }
