@@ -1,4 +1,4 @@
-// The start: plays the engine's part for one level. It loads the level's scene as the engine
+// The example: plays the engine's part for one level. It loads the level's scene as the engine
 // would from the scene file, then runs a frame for each line of typed input.
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
-// One test a job of the game, through FPSInputController as the start joins it, then the rules the
-// jobs rest on. The game keeps its state in statics and the stand-in engine is global, so these run
-// one at a time in this one class, and each starts by resetting that state.
+// Tests of what the player does, played through FPSInputController in the example's scene, then of
+// the rules beneath. The game keeps its state in statics and the stand-in engine is global, so these
+// run one at a time in this one class, and each starts by resetting that state.
 using System;
 using System.IO;
 using System.Linq;
@@ -34,7 +34,7 @@ public class GameTests
     }
 
     //-----------------------------------
-    //  The Jobs
+    //  What The Player Does
     //-----------------------------------
     [Fact]
     public void StartingALevelResetsZoomShotAndPauseAndSetsTheFrameRate()
@@ -149,7 +149,7 @@ public class GameTests
     }
 
     //-----------------------------------
-    //  The Rules The Jobs Rest On
+    //  The Rules Beneath
     //-----------------------------------
     [Fact]
     public void AReleaseWithoutAPressAndAMissDestroyNothing()
