@@ -165,7 +165,6 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.deltaTime = 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
-            Time.time += Time.deltaTime;
             frameCount++;
             foreach (MonoBehaviour behaviour in Behaviours().Where(b => !b.started))
             {
@@ -238,7 +237,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime = 1f / 60;
-        public static float time = 0f;
     }
 
     public static class Debug
